@@ -1,0 +1,631 @@
+using System;
+using System.Runtime.InteropServices;
+using System.Security;
+using Midas;
+using KNmPausoBD.ServiceReference;
+using KactusDiscovery;
+
+namespace KNmPausoBD
+{
+    [ClassInterface(ClassInterfaceType.AutoDual), Guid("70509C15-6819-4754-A4A5-2084272E1E81"), ProgId("KNmPausoBD.KNmPauso")]
+    [ComVisible(true)]
+    public class KNmPauso : IKNmPauso, IAppServer, IDisposable
+    {
+        public object AS_ApplyUpdates(string ProviderName, object Delta, int MaxErrors, out int ErrorCount, ref object OwnerData)
+        {
+            object result;
+            try
+            {
+                result = this.com.AS_ApplyUpdates(ProviderName, Delta, MaxErrors, out ErrorCount, ref OwnerData);
+                bool flag = result == null;
+                if (flag)
+                {
+                    result = DBNull.Value;
+                }
+                return result;
+            }
+            catch (global::System.ServiceModel.FaultException ex)
+            {
+                throw new COMException(ex.Message);
+            }
+            catch (global::System.ServiceModel.CommunicationException)
+            {
+                this.InicializaServer();
+                result = this.com.AS_ApplyUpdates(ProviderName, Delta, MaxErrors, out ErrorCount, ref OwnerData);
+                bool flag2 = result == null;
+                if (flag2)
+                {
+                    result = DBNull.Value;
+                }
+                return result;
+            }
+            catch (TimeoutException)
+            {
+                this.InicializaServer();
+                result = this.com.AS_ApplyUpdates(ProviderName, Delta, MaxErrors, out ErrorCount, ref OwnerData);
+                bool flag3 = result == null;
+                if (flag3)
+                {
+                    result = DBNull.Value;
+                }
+                return result;
+            }
+            catch (Exception ex7)
+            {
+                throw new COMException(ex7.GetType().FullName + ex7.Message);
+            }
+        }
+
+        public object AS_GetRecords(string ProviderName, int Count, out int RecsOut, int Options, string CommandText, ref object Params, ref object OwnerData)
+        {
+            bool flag = CommandText == null;
+            if (flag)
+            {
+                CommandText = "";
+            }
+            bool flag2 = Params is DBNull;
+            if (flag2)
+            {
+                Params = "";
+            }
+            object[] array;
+            if (Params is object[] && !(Params is DBNull))
+            {
+                array = (object[])Params;
+            }
+            else
+            {
+                array = new object[]
+                {
+                    Params
+                };
+            }
+            object result;
+            try
+            {
+                object obj = this.com.AS_GetRecords(ProviderName, Count, out RecsOut, Options, CommandText, ref array, ref OwnerData);
+                Params = "";
+                result = obj;
+                return result;
+            }
+            catch (global::System.ServiceModel.FaultException ex)
+            {
+                throw new COMException(ex.Message);
+            }
+            catch (global::System.ServiceModel.CommunicationException)
+            {
+                this.InicializaServer();
+                object obj = this.com.AS_GetRecords(ProviderName, Count, out RecsOut, Options, CommandText, ref array, ref OwnerData);
+                Params = "";
+                result = obj;
+                return result;
+            }
+            catch (TimeoutException)
+            {
+                this.InicializaServer();
+                object obj = this.com.AS_GetRecords(ProviderName, Count, out RecsOut, Options, CommandText, ref array, ref OwnerData);
+                Params = "";
+                result = obj;
+                return result;
+            }
+            catch (Exception ex7)
+            {
+                throw new COMException(ex7.GetType().FullName + ex7.Message);
+            }
+        }
+
+        public object AS_DataRequest(string ProviderName, object Data)
+        {
+            object[] array;
+            if (!(Data is DBNull))
+            {
+                array = (object[])Data;
+            }
+            else
+            {
+                array = new object[]
+                {
+                    ""
+                };
+            }
+            object result;
+            try
+            {
+                result = this.com.AS_DataRequest(ProviderName, array);
+                return result;
+            }
+            catch (global::System.ServiceModel.FaultException ex)
+            {
+                throw new COMException(ex.Message);
+            }
+            catch (global::System.ServiceModel.CommunicationException)
+            {
+                this.InicializaServer();
+                result = this.com.AS_DataRequest(ProviderName, array);
+                return result;
+            }
+            catch (TimeoutException ex5)
+            {
+                throw new COMException(ex5.GetType().FullName + this.Message);
+            }
+            catch (Exception ex7)
+            {
+                throw new COMException(ex7.GetType().FullName + ex7.Message);
+            }
+        }
+
+        public object AS_GetProviderNames()
+        {
+            object result;
+            try
+            {
+                result = this.com.AS_GetProviderNames();
+                return result;
+            }
+            catch (global::System.ServiceModel.FaultException ex)
+            {
+                throw new COMException(ex.Message);
+            }
+            catch (global::System.ServiceModel.CommunicationException)
+            {
+                this.InicializaServer();
+                result = this.com.AS_GetProviderNames();
+                return result;
+            }
+            catch (TimeoutException ex5)
+            {
+                throw new COMException(ex5.GetType().FullName + this.Message);
+            }
+            catch (Exception ex7)
+            {
+                throw new COMException(ex7.GetType().FullName + ex7.Message);
+            }
+        }
+
+        public object AS_GetParams(string ProviderName, ref object OwnerData)
+        {
+            object result;
+            try
+            {
+                result = this.com.AS_GetParams(ProviderName, ref OwnerData);
+                return result;
+            }
+            catch (global::System.ServiceModel.FaultException ex)
+            {
+                throw new COMException(ex.Message);
+            }
+            catch (global::System.ServiceModel.CommunicationException)
+            {
+                this.InicializaServer();
+                result = this.com.AS_GetParams(ProviderName, ref OwnerData);
+                return result;
+            }
+            catch (TimeoutException ex5)
+            {
+                throw new COMException(ex5.GetType().FullName + this.Message);
+            }
+            catch (Exception ex7)
+            {
+                throw new COMException(ex7.GetType().FullName + ex7.Message);
+            }
+        }
+
+        public object AS_RowRequest(string ProviderName, object Row, int RequestType, ref object OwnerData)
+        {
+            object result;
+            try
+            {
+                result = this.com.AS_RowRequest(ProviderName, Row, RequestType, ref OwnerData);
+                return result;
+            }
+            catch (global::System.ServiceModel.FaultException ex)
+            {
+                throw new COMException(ex.Message);
+            }
+            catch (global::System.ServiceModel.CommunicationException)
+            {
+                this.InicializaServer();
+                result = this.com.AS_RowRequest(ProviderName, Row, RequestType, ref OwnerData);
+                return result;
+            }
+            catch (TimeoutException ex5)
+            {
+                throw new COMException(ex5.GetType().FullName + this.Message);
+            }
+            catch (Exception ex7)
+            {
+                throw new COMException(ex7.GetType().FullName + ex7.Message);
+            }
+        }
+
+        public void AS_Execute(string ProviderName, string CommandText, ref object Params, ref object OwnerData)
+        {
+            try
+            {
+                this.com.AS_Execute(ProviderName, CommandText, ref Params, ref OwnerData);
+            }
+            catch (global::System.ServiceModel.FaultException ex)
+            {
+                throw new COMException(ex.Message);
+            }
+            catch (global::System.ServiceModel.CommunicationException ex3)
+            {
+                throw new COMException(ex3.Message);
+            }
+            catch (TimeoutException ex5)
+            {
+                throw new COMException(ex5.GetType().FullName + this.Message);
+            }
+            catch (Exception ex7)
+            {
+                throw new COMException(ex7.GetType().FullName + ex7.Message);
+            }
+        }
+
+        public void Set_Appserver(string valueA, string valueB)
+        {
+            this.g_valueA = valueA;
+            this.g_valueB = valueB;
+            ServiceWrapper<IKNmPausoWCF> serviceWrapper = new ServiceWrapper<IKNmPausoWCF>(valueA, valueB);
+            this.com = serviceWrapper.Channel;
+        }
+
+        public int ProgramLogin(object p_data_in, out object p_data_out, out string p_txtError)
+        {
+            int result;
+            try
+            {
+                this.g_data_in = p_data_in;
+                object[] array = (object[])p_data_in;
+                object[] array2;
+                int num = this.com.ProgramLogin(array, out array2, out p_txtError);
+                p_data_out = array2;
+                result = num;
+            }
+            catch (global::System.ServiceModel.FaultException ex)
+            {
+                throw new COMException(ex.Message);
+            }
+            catch (global::System.ServiceModel.CommunicationException ex3)
+            {
+                p_data_out = 0;
+                p_txtError = ex3.Message;
+                result = 0;
+            }
+            catch (TimeoutException ex5)
+            {
+                p_data_out = 0;
+                p_txtError = ex5.Message;
+                result = 0;
+            }
+            catch (Exception ex7)
+            {
+                throw new COMException(ex7.Message);
+            }
+            return result;
+        }
+
+        private void InicializaServer()
+        {
+            this.Set_Appserver(this.g_valueA, this.g_valueB);
+            int num = this.ProgramLogin(this.g_data_in, out this.g_data_out, out this.g_Txterror);
+            bool flag = num == 1;
+            if (flag)
+            {
+                throw new COMException(this.g_Txterror);
+            }
+        }
+
+        public int Generic(object pDataIN, out object pDataOUT)
+        {
+            object[] array;
+            if (pDataIN is DBNull)
+            {
+                array = new object[]
+                {
+                    ""
+                };
+            }
+            else
+            {
+                array = (object[])pDataIN;
+            }
+            int result;
+            try
+            {
+                object[] array2;
+                int num = this.com.Generic(array, out array2);
+                pDataOUT = array2;
+                result = num;
+            }
+            catch (global::System.ServiceModel.FaultException ex)
+            {
+                throw new COMException(ex.Message);
+            }
+            catch (global::System.ServiceModel.CommunicationException ex3)
+            {
+                throw new COMException(ex3.GetType().FullName + this.Message);
+            }
+            catch (TimeoutException ex5)
+            {
+                throw new COMException(ex5.GetType().FullName + this.Message);
+            }
+            catch (Exception ex7)
+            {
+                throw new COMException(ex7.GetType().FullName + ex7.Message);
+            }
+            return result;
+        }
+
+        public global::System.DateTime BuscarFechaServidor()
+        {
+            global::System.DateTime result;
+            try
+            {
+                result = this.com.BuscarFechaServidor();
+                return result;
+            }
+            catch (global::System.ServiceModel.FaultException ex)
+            {
+                throw new COMException(ex.Message);
+            }
+            catch (global::System.ServiceModel.CommunicationException ex3)
+            {
+                throw new COMException(ex3.GetType().FullName + "  " + this.Message);
+            }
+            catch (TimeoutException ex5)
+            {
+                throw new COMException(ex5.GetType().FullName + "  " + this.Message);
+            }
+            catch (Exception ex7)
+            {
+                throw new COMException(ex7.GetType().FullName + "  " + ex7.Message);
+            }
+        }
+
+        public void ActualizarSalidas(string pStCodProg)
+        {
+            try
+            {
+                this.com.ActualizarSalidas(pStCodProg);
+            }
+            catch (global::System.ServiceModel.FaultException ex)
+            {
+                throw new COMException(ex.Message);
+            }
+            catch (global::System.ServiceModel.CommunicationException ex3)
+            {
+                throw new COMException(ex3.GetType().FullName + "  " + this.Message);
+            }
+            catch (TimeoutException ex5)
+            {
+                throw new COMException(ex5.GetType().FullName + "  " + this.Message);
+            }
+            catch (Exception ex7)
+            {
+                throw new COMException(ex7.GetType().FullName + "  " + ex7.Message);
+            }
+        }
+
+        public void BuscarPathProgramaArreglo(object pArrPrograma, string pStParams, string pStTipUsua, string pStCodUsua, out object pDataOUT)
+        {
+            try
+            {
+                object[] array = (object[])pArrPrograma;
+                object[] array2;
+                this.com.BuscarPathProgramaArreglo(array, pStParams, pStTipUsua, pStCodUsua, out array2);
+                pDataOUT = array2;
+            }
+            catch (global::System.ServiceModel.FaultException ex)
+            {
+                throw new COMException(ex.Message);
+            }
+            catch (global::System.ServiceModel.CommunicationException ex3)
+            {
+                throw new COMException(ex3.GetType().FullName + "  " + this.Message);
+            }
+            catch (TimeoutException ex5)
+            {
+                throw new COMException(ex5.GetType().FullName + "  " + this.Message);
+            }
+            catch (Exception ex7)
+            {
+                throw new COMException(ex7.GetType().FullName + "  " + ex7.Message);
+            }
+        }
+
+        public int GenerarRMT(object pDataIN)
+        {
+            int result;
+            try
+            {
+                object[] array = (object[])pDataIN;
+                int num = this.com.GenerarRMT(array);
+                result = num;
+            }
+            catch (global::System.ServiceModel.FaultException ex)
+            {
+                throw new COMException(ex.Message);
+            }
+            catch (global::System.ServiceModel.CommunicationException ex3)
+            {
+                throw new COMException(ex3.GetType().FullName + "  " + this.Message);
+            }
+            catch (TimeoutException ex5)
+            {
+                throw new COMException(ex5.GetType().FullName + "  " + this.Message);
+            }
+            catch (Exception ex7)
+            {
+                throw new COMException(ex7.GetType().FullName + "  " + ex7.Message);
+            }
+            return result;
+        }
+
+        public void AsignaEmpresa(object pDataIN)
+        {
+            try
+            {
+                object[] array = (object[])pDataIN;
+                this.com.AsignaEmpresa(array);
+            }
+            catch (global::System.ServiceModel.FaultException ex)
+            {
+                throw new COMException(ex.Message);
+            }
+            catch (global::System.ServiceModel.CommunicationException ex3)
+            {
+                throw new COMException(ex3.GetType().FullName + "  " + this.Message);
+            }
+            catch (TimeoutException ex5)
+            {
+                throw new COMException(ex5.GetType().FullName + "  " + this.Message);
+            }
+            catch (Exception ex7)
+            {
+                throw new COMException(ex7.GetType().FullName + "  " + ex7.Message);
+            }
+        }
+
+        public int EjecutarSQL(object pDataIN, out object pDataOUT, out string pStError)
+        {
+            int result;
+            try
+            {
+                object[] array = (object[])pDataIN;
+                object[] array2;
+                int num = this.com.EjecutarSQL(array, out array2, out pStError);
+                pDataOUT = array2;
+                result = num;
+            }
+            catch (global::System.ServiceModel.FaultException ex)
+            {
+                throw new COMException(ex.Message);
+            }
+            catch (global::System.ServiceModel.CommunicationException)
+            {
+                this.InicializaServer();
+                object[] array3 = (object[])pDataIN;
+                object[] array4;
+                int num2 = this.com.EjecutarSQL(array3, out array4, out pStError);
+                pDataOUT = array4;
+                result = num2;
+            }
+            catch (TimeoutException)
+            {
+                this.InicializaServer();
+                object[] array5 = (object[])pDataIN;
+                object[] array6;
+                int num3 = this.com.EjecutarSQL(array5, out array6, out pStError);
+                pDataOUT = array6;
+                result = num3;
+            }
+            catch (Exception ex5)
+            {
+                throw new COMException(ex5.GetType().FullName + "  " + ex5.Message);
+            }
+            return result;
+        }
+
+        private void OnChannelFaulted(object sender, EventArgs e)
+        {
+        }
+
+        public void Dispose()
+        {
+            bool flag = this.com != null;
+            if (flag)
+            {
+                global::System.ServiceModel.IClientChannel channel = (global::System.ServiceModel.IClientChannel)this.com;
+                bool flag2 = channel.State == global::System.ServiceModel.CommunicationState.Faulted;
+                if (flag2)
+                {
+                    channel.Abort();
+                }
+                else
+                {
+                    channel.Close();
+                }
+            }
+        }
+
+        private IKNmPausoWCF com;
+
+        private object g_data_in;
+
+        private object g_data_out;
+
+        private string g_Txterror;
+
+        private string g_valueA;
+
+        private string g_valueB;
+
+        private string Message = "El tiempo de inactividad ha sido superado, por favor ingrese nuevamente";
+    }
+}
+namespace KNmPausoBD.ServiceReference
+{
+    [System.CodeDom.Compiler.GeneratedCode("System.ServiceModel", "4.0.0.0")]
+    [System.ServiceModel.ServiceContractAttribute(Namespace = "http://kactus", ConfigurationName = "ServiceReference.IKNmPausoWCF", SessionMode = System.ServiceModel.SessionMode.Required)]
+    public interface IKNmPausoWCF
+    {
+
+        [System.ServiceModel.OperationContractAttribute(Action = "http://kactus/IKNmPausoWCF/AS_ApplyUpdates", ReplyAction = "http://kactus/IKNmPausoWCF/AS_ApplyUpdatesResponse")]
+        [System.ServiceModel.ServiceKnownType(typeof(object[]))]
+        object AS_ApplyUpdates(string ProviderName, object Delta, int MaxErrors, out int ErrorCount, ref object OwnerData);
+
+        [System.ServiceModel.OperationContractAttribute(Action = "http://kactus/IKNmPausoWCF/AS_GetRecords", ReplyAction = "http://kactus/IKNmPausoWCF/AS_GetRecordsResponse")]
+        [System.ServiceModel.ServiceKnownType(typeof(object[]))]
+        object AS_GetRecords(string ProviderName, int Count, out int RecsOut, int Options, string CommandText, ref object[] Params, ref object OwnerData);
+
+        [System.ServiceModel.OperationContractAttribute(Action = "http://kactus/IKNmPausoWCF/AS_DataRequest", ReplyAction = "http://kactus/IKNmPausoWCF/AS_DataRequestResponse")]
+        [System.ServiceModel.ServiceKnownType(typeof(object[]))]
+        object AS_DataRequest(string ProviderName, object[] Data);
+
+        [System.ServiceModel.OperationContractAttribute(Action = "http://kactus/IKNmPausoWCF/AS_GetProviderNames", ReplyAction = "http://kactus/IKNmPausoWCF/AS_GetProviderNamesResponse")]
+        object AS_GetProviderNames();
+
+        [System.ServiceModel.OperationContractAttribute(Action = "http://kactus/IKNmPausoWCF/AS_GetParams", ReplyAction = "http://kactus/IKNmPausoWCF/AS_GetParamsResponse")]
+        [System.ServiceModel.ServiceKnownType(typeof(object[]))]
+        object AS_GetParams(string ProviderName, ref object OwnerData);
+
+        [System.ServiceModel.OperationContractAttribute(Action = "http://kactus/IKNmPausoWCF/AS_RowRequest", ReplyAction = "http://kactus/IKNmPausoWCF/AS_RowRequestResponse")]
+        [System.ServiceModel.ServiceKnownType(typeof(object[]))]
+        object AS_RowRequest(string ProviderName, object Row, int RequestType, ref object OwnerData);
+
+        [System.ServiceModel.OperationContractAttribute(Action = "http://kactus/IKNmPausoWCF/AS_Execute", ReplyAction = "http://kactus/IKNmPausoWCF/AS_ExecuteResponse")]
+        [System.ServiceModel.ServiceKnownType(typeof(object[]))]
+        void AS_Execute(string ProviderName, string CommandText, ref object Params, ref object OwnerData);
+
+        [System.ServiceModel.OperationContractAttribute(Action = "http://kactus/IKNmPausoWCF/ProgramLogin", ReplyAction = "http://kactus/IKNmPausoWCF/ProgramLoginResponse")]
+        [System.ServiceModel.ServiceKnownType(typeof(object[]))]
+        int ProgramLogin(object[] pDataIN, out object[] pDataOUT, out string pStError);
+
+        [System.ServiceModel.OperationContractAttribute(Action = "http://kactus/IKNmPausoWCF/Generic", ReplyAction = "http://kactus/IKNmPausoWCF/GenericResponse")]
+        [System.ServiceModel.ServiceKnownType(typeof(object[]))]
+        int Generic(object[] pDataIN, out object[] pDataOUT);
+
+        [System.ServiceModel.OperationContractAttribute(Action = "http://kactus/IKNmPausoWCF/BuscarFechaServidor", ReplyAction = "http://kactus/IKNmPausoWCF/BuscarFechaServidorResponse")]
+        System.DateTime BuscarFechaServidor();
+
+        [System.ServiceModel.OperationContractAttribute(Action = "http://kactus/IKNmPausoWCF/ActualizarSalidas", ReplyAction = "http://kactus/IKNmPausoWCF/ActualizarSalidasResponse")]
+        void ActualizarSalidas(string pStCodProg);
+
+        [System.ServiceModel.OperationContractAttribute(Action = "http://kactus/IKNmPausoWCF/BuscarPathProgramaArreglo", ReplyAction = "http://kactus/IKNmPausoWCF/BuscarPathProgramaArregloResponse")]
+        [System.ServiceModel.ServiceKnownType(typeof(object[]))]
+        void BuscarPathProgramaArreglo(object[] pArrPrograma, string pStParams, string pStTipUsua, string pStCodUsua, out object[] pDataOUT);
+
+        [System.ServiceModel.OperationContractAttribute(Action = "http://kactus/IKNmPausoWCF/GenerarRMT", ReplyAction = "http://kactus/IKNmPausoWCF/GenerarRMTResponse")]
+        [System.ServiceModel.ServiceKnownType(typeof(object[]))]
+        int GenerarRMT(object[] pDataIN);
+
+        [System.ServiceModel.OperationContractAttribute(Action = "http://kactus/IKNmPausoWCF/AsignaEmpresa", ReplyAction = "http://kactus/IKNmPausoWCF/AsignaEmpresaResponse")]
+        [System.ServiceModel.ServiceKnownType(typeof(object[]))]
+        void AsignaEmpresa(object[] pDataIN);
+
+        [System.ServiceModel.OperationContractAttribute(Action = "http://kactus/IKNmPausoWCF/EjecutarSQL", ReplyAction = "http://kactus/IKNmPausoWCF/EjecutarSQLResponse")]
+        [System.ServiceModel.ServiceKnownType(typeof(object[]))]
+        int EjecutarSQL(object[] pDataIN, out object[] pDataOUT, out string pStError);
+    }
+}
