@@ -1,4 +1,4 @@
-// Does the COM caller's part: creates KNmPauso by its ProgId, connects, logs in and makes a few calls.
+// Does the COM caller's part: creates KNmPauso by its ProgId (its full type name; there is no COM here), connects, logs in and makes a few calls.
 // Usage: Example.exe host port user company sql
 using System;
 using Midas;
