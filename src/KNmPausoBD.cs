@@ -39,16 +39,10 @@ namespace KNmPausoBD
                 }
                 return result;
             }
-            catch (TimeoutException)
+            catch (TimeoutException ex5)
             {
                 this.InicializaServer();
-                result = this.com.AS_ApplyUpdates(ProviderName, Delta, MaxErrors, out ErrorCount, ref OwnerData);
-                bool flag3 = result == null;
-                if (flag3)
-                {
-                    result = DBNull.Value;
-                }
-                return result;
+                throw new COMException(ex5.GetType().FullName + ex5.Message);
             }
             catch (Exception ex7)
             {
@@ -267,6 +261,11 @@ namespace KNmPausoBD
             this.g_valueA = valueA;
             this.g_valueB = valueB;
             ServiceWrapper<IKNmPausoWCF> serviceWrapper = new ServiceWrapper<IKNmPausoWCF>(valueA, valueB);
+            bool flag = this.com != null;
+            if (flag)
+            {
+                ((global::System.ServiceModel.IClientChannel)this.com).Abort();
+            }
             this.com = serviceWrapper.Channel;
         }
 
@@ -290,13 +289,13 @@ namespace KNmPausoBD
             {
                 p_data_out = 0;
                 p_txtError = ex3.Message;
-                result = 0;
+                result = 1;
             }
             catch (TimeoutException ex5)
             {
                 p_data_out = 0;
                 p_txtError = ex5.Message;
-                result = 0;
+                result = 1;
             }
             catch (Exception ex7)
             {
@@ -511,14 +510,10 @@ namespace KNmPausoBD
                 pDataOUT = array4;
                 result = num2;
             }
-            catch (TimeoutException)
+            catch (TimeoutException ex4)
             {
                 this.InicializaServer();
-                object[] array5 = (object[])pDataIN;
-                object[] array6;
-                int num3 = this.com.EjecutarSQL(array5, out array6, out pStError);
-                pDataOUT = array6;
-                result = num3;
+                throw new COMException(ex4.GetType().FullName + "  " + ex4.Message);
             }
             catch (Exception ex5)
             {

@@ -51,11 +51,11 @@ public class KNmPausoTests : IDisposable
     }
 
     [Fact]
-    public void ProgramLogin_WhenTheServerHasStopped_AnswersZeroAndTheErrorText()
+    public void ProgramLogin_WhenTheServerHasStopped_AnswersOneAndTheErrorText()
     {
         Login("ana");
         host.Close();
-        Assert.Equal(0, Login("ana", out object data, out string error));
+        Assert.Equal(1, Login("ana", out object data, out string error));
         Assert.Equal(0, data);
         Assert.False(string.IsNullOrEmpty(error));
     }
@@ -115,17 +115,20 @@ public class KNmPausoTests : IDisposable
     }
 
     [Fact]
-    public void DroppedSession_IsLoggedInAgainAndTheCallRepeated()
+    public void DroppedSession_IsLoggedInAgain_AndOnlyAReadIsRepeatedAfterATimeout()
     {
         Login("ana");
         RestartHost();
+        Assert.Throws<COMException>(() => pauso.EjecutarSQL(new object[] { "select 1" }, out _, out _));
         Assert.Equal(0, pauso.EjecutarSQL(new object[] { "select 1" }, out object data, out _));
         Assert.Equal(new object[] { "select 1", "ana", null }, data);
-        RestartHost();
         object owner = null, parameters = DBNull.Value;
-        Assert.Equal(DBNull.Value, appServer.AS_ApplyUpdates(provider, "delta", 0, out _, ref owner));
+        appServer.AS_ApplyUpdates(provider, "delta", 0, out _, ref owner);
+        RestartHost();
+        Assert.Throws<COMException>(() => appServer.AS_ApplyUpdates(provider, "delta", 0, out _, ref owner));
         RestartHost();
         Assert.Equal("delta", appServer.AS_GetRecords(provider, -1, out int records, 0, null, ref parameters, ref owner));
+        Assert.Equal(1, records);
     }
 
     [Fact]
