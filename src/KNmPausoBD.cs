@@ -17,8 +17,7 @@ namespace KNmPausoBD
             try
             {
                 result = this.com.AS_ApplyUpdates(ProviderName, Delta, MaxErrors, out ErrorCount, ref OwnerData);
-                bool flag = result == null;
-                if (flag)
+                if (result == null)
                 {
                     result = DBNull.Value;
                 }
@@ -32,8 +31,7 @@ namespace KNmPausoBD
             {
                 this.InicializaServer();
                 result = this.com.AS_ApplyUpdates(ProviderName, Delta, MaxErrors, out ErrorCount, ref OwnerData);
-                bool flag2 = result == null;
-                if (flag2)
+                if (result == null)
                 {
                     result = DBNull.Value;
                 }
@@ -52,13 +50,11 @@ namespace KNmPausoBD
 
         public object AS_GetRecords(string ProviderName, int Count, out int RecsOut, int Options, string CommandText, ref object Params, ref object OwnerData)
         {
-            bool flag = CommandText == null;
-            if (flag)
+            if (CommandText == null)
             {
                 CommandText = "";
             }
-            bool flag2 = Params is DBNull;
-            if (flag2)
+            if (Params is DBNull)
             {
                 Params = "";
             }
@@ -77,9 +73,8 @@ namespace KNmPausoBD
             object result;
             try
             {
-                object obj = this.com.AS_GetRecords(ProviderName, Count, out RecsOut, Options, CommandText, ref array, ref OwnerData);
+                result = this.com.AS_GetRecords(ProviderName, Count, out RecsOut, Options, CommandText, ref array, ref OwnerData);
                 Params = "";
-                result = obj;
                 return result;
             }
             catch (global::System.ServiceModel.FaultException ex)
@@ -89,17 +84,15 @@ namespace KNmPausoBD
             catch (global::System.ServiceModel.CommunicationException)
             {
                 this.InicializaServer();
-                object obj = this.com.AS_GetRecords(ProviderName, Count, out RecsOut, Options, CommandText, ref array, ref OwnerData);
+                result = this.com.AS_GetRecords(ProviderName, Count, out RecsOut, Options, CommandText, ref array, ref OwnerData);
                 Params = "";
-                result = obj;
                 return result;
             }
             catch (TimeoutException)
             {
                 this.InicializaServer();
-                object obj = this.com.AS_GetRecords(ProviderName, Count, out RecsOut, Options, CommandText, ref array, ref OwnerData);
+                result = this.com.AS_GetRecords(ProviderName, Count, out RecsOut, Options, CommandText, ref array, ref OwnerData);
                 Params = "";
-                result = obj;
                 return result;
             }
             catch (Exception ex7)
@@ -261,8 +254,7 @@ namespace KNmPausoBD
             this.g_valueA = valueA;
             this.g_valueB = valueB;
             ServiceWrapper<IKNmPausoWCF> serviceWrapper = new ServiceWrapper<IKNmPausoWCF>(valueA, valueB);
-            bool flag = this.com != null;
-            if (flag)
+            if (this.com != null)
             {
                 ((global::System.ServiceModel.IClientChannel)this.com).Abort();
             }
@@ -277,9 +269,8 @@ namespace KNmPausoBD
                 this.g_data_in = p_data_in;
                 object[] array = (object[])p_data_in;
                 object[] array2;
-                int num = this.com.ProgramLogin(array, out array2, out p_txtError);
+                result = this.com.ProgramLogin(array, out array2, out p_txtError);
                 p_data_out = array2;
-                result = num;
             }
             catch (global::System.ServiceModel.FaultException ex)
             {
@@ -307,9 +298,7 @@ namespace KNmPausoBD
         private void InicializaServer()
         {
             this.Set_Appserver(this.g_valueA, this.g_valueB);
-            int num = this.ProgramLogin(this.g_data_in, out this.g_data_out, out this.g_Txterror);
-            bool flag = num == 1;
-            if (flag)
+            if (this.ProgramLogin(this.g_data_in, out this.g_data_out, out this.g_Txterror) == 1)
             {
                 throw new COMException(this.g_Txterror);
             }
@@ -333,9 +322,8 @@ namespace KNmPausoBD
             try
             {
                 object[] array2;
-                int num = this.com.Generic(array, out array2);
+                result = this.com.Generic(array, out array2);
                 pDataOUT = array2;
-                result = num;
             }
             catch (global::System.ServiceModel.FaultException ex)
             {
@@ -439,8 +427,7 @@ namespace KNmPausoBD
             try
             {
                 object[] array = (object[])pDataIN;
-                int num = this.com.GenerarRMT(array);
-                result = num;
+                result = this.com.GenerarRMT(array);
             }
             catch (global::System.ServiceModel.FaultException ex)
             {
@@ -493,9 +480,8 @@ namespace KNmPausoBD
             {
                 object[] array = (object[])pDataIN;
                 object[] array2;
-                int num = this.com.EjecutarSQL(array, out array2, out pStError);
+                result = this.com.EjecutarSQL(array, out array2, out pStError);
                 pDataOUT = array2;
-                result = num;
             }
             catch (global::System.ServiceModel.FaultException ex)
             {
@@ -506,9 +492,8 @@ namespace KNmPausoBD
                 this.InicializaServer();
                 object[] array3 = (object[])pDataIN;
                 object[] array4;
-                int num2 = this.com.EjecutarSQL(array3, out array4, out pStError);
+                result = this.com.EjecutarSQL(array3, out array4, out pStError);
                 pDataOUT = array4;
-                result = num2;
             }
             catch (TimeoutException ex4)
             {
@@ -528,12 +513,10 @@ namespace KNmPausoBD
 
         public void Dispose()
         {
-            bool flag = this.com != null;
-            if (flag)
+            if (this.com != null)
             {
                 global::System.ServiceModel.IClientChannel channel = (global::System.ServiceModel.IClientChannel)this.com;
-                bool flag2 = channel.State == global::System.ServiceModel.CommunicationState.Faulted;
-                if (flag2)
+                if (channel.State == global::System.ServiceModel.CommunicationState.Faulted)
                 {
                     channel.Abort();
                 }
