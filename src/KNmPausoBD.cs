@@ -37,14 +37,14 @@ namespace KNmPausoBD
                 }
                 return result;
             }
-            catch (TimeoutException ex5)
+            catch (TimeoutException ex)
             {
                 this.InicializaServer();
-                throw new COMException(ex5.GetType().FullName + ex5.Message);
+                throw new COMException(ex.GetType().FullName + ex.Message);
             }
-            catch (Exception ex7)
+            catch (Exception ex)
             {
-                throw new COMException(ex7.GetType().FullName + ex7.Message);
+                throw new COMException(ex.GetType().FullName + ex.Message);
             }
         }
 
@@ -95,9 +95,9 @@ namespace KNmPausoBD
                 Params = "";
                 return result;
             }
-            catch (Exception ex7)
+            catch (Exception ex)
             {
-                throw new COMException(ex7.GetType().FullName + ex7.Message);
+                throw new COMException(ex.GetType().FullName + ex.Message);
             }
         }
 
@@ -131,13 +131,13 @@ namespace KNmPausoBD
                 result = this.com.AS_DataRequest(ProviderName, array);
                 return result;
             }
-            catch (TimeoutException ex5)
+            catch (TimeoutException ex)
             {
-                throw new COMException(ex5.GetType().FullName + this.Message);
+                throw new COMException(ex.GetType().FullName + this.Message);
             }
-            catch (Exception ex7)
+            catch (Exception ex)
             {
-                throw new COMException(ex7.GetType().FullName + ex7.Message);
+                throw new COMException(ex.GetType().FullName + ex.Message);
             }
         }
 
@@ -159,13 +159,13 @@ namespace KNmPausoBD
                 result = this.com.AS_GetProviderNames();
                 return result;
             }
-            catch (TimeoutException ex5)
+            catch (TimeoutException ex)
             {
-                throw new COMException(ex5.GetType().FullName + this.Message);
+                throw new COMException(ex.GetType().FullName + this.Message);
             }
-            catch (Exception ex7)
+            catch (Exception ex)
             {
-                throw new COMException(ex7.GetType().FullName + ex7.Message);
+                throw new COMException(ex.GetType().FullName + ex.Message);
             }
         }
 
@@ -187,13 +187,13 @@ namespace KNmPausoBD
                 result = this.com.AS_GetParams(ProviderName, ref OwnerData);
                 return result;
             }
-            catch (TimeoutException ex5)
+            catch (TimeoutException ex)
             {
-                throw new COMException(ex5.GetType().FullName + this.Message);
+                throw new COMException(ex.GetType().FullName + this.Message);
             }
-            catch (Exception ex7)
+            catch (Exception ex)
             {
-                throw new COMException(ex7.GetType().FullName + ex7.Message);
+                throw new COMException(ex.GetType().FullName + ex.Message);
             }
         }
 
@@ -215,13 +215,13 @@ namespace KNmPausoBD
                 result = this.com.AS_RowRequest(ProviderName, Row, RequestType, ref OwnerData);
                 return result;
             }
-            catch (TimeoutException ex5)
+            catch (TimeoutException ex)
             {
-                throw new COMException(ex5.GetType().FullName + this.Message);
+                throw new COMException(ex.GetType().FullName + this.Message);
             }
-            catch (Exception ex7)
+            catch (Exception ex)
             {
-                throw new COMException(ex7.GetType().FullName + ex7.Message);
+                throw new COMException(ex.GetType().FullName + ex.Message);
             }
         }
 
@@ -235,17 +235,17 @@ namespace KNmPausoBD
             {
                 throw new COMException(ex.Message);
             }
-            catch (global::System.ServiceModel.CommunicationException ex3)
+            catch (global::System.ServiceModel.CommunicationException ex)
             {
-                throw new COMException(ex3.Message);
+                throw new COMException(ex.Message);
             }
-            catch (TimeoutException ex5)
+            catch (TimeoutException ex)
             {
-                throw new COMException(ex5.GetType().FullName + this.Message);
+                throw new COMException(ex.GetType().FullName + this.Message);
             }
-            catch (Exception ex7)
+            catch (Exception ex)
             {
-                throw new COMException(ex7.GetType().FullName + ex7.Message);
+                throw new COMException(ex.GetType().FullName + ex.Message);
             }
         }
 
@@ -276,21 +276,21 @@ namespace KNmPausoBD
             {
                 throw new COMException(ex.Message);
             }
-            catch (global::System.ServiceModel.CommunicationException ex3)
+            catch (global::System.ServiceModel.CommunicationException ex)
             {
                 p_data_out = 0;
-                p_txtError = ex3.Message;
+                p_txtError = ex.Message;
                 result = 1;
             }
-            catch (TimeoutException ex5)
+            catch (TimeoutException ex)
             {
                 p_data_out = 0;
-                p_txtError = ex5.Message;
+                p_txtError = ex.Message;
                 result = 1;
             }
-            catch (Exception ex7)
+            catch (Exception ex)
             {
-                throw new COMException(ex7.Message);
+                throw new COMException(ex.Message);
             }
             return result;
         }
@@ -329,17 +329,17 @@ namespace KNmPausoBD
             {
                 throw new COMException(ex.Message);
             }
-            catch (global::System.ServiceModel.CommunicationException ex3)
+            catch (global::System.ServiceModel.CommunicationException ex)
             {
-                throw new COMException(ex3.GetType().FullName + this.Message);
+                throw new COMException(ex.GetType().FullName + this.Message);
             }
-            catch (TimeoutException ex5)
+            catch (TimeoutException ex)
             {
-                throw new COMException(ex5.GetType().FullName + this.Message);
+                throw new COMException(ex.GetType().FullName + this.Message);
             }
-            catch (Exception ex7)
+            catch (Exception ex)
             {
-                throw new COMException(ex7.GetType().FullName + ex7.Message);
+                throw new COMException(ex.GetType().FullName + ex.Message);
             }
             return result;
         }
@@ -356,17 +356,17 @@ namespace KNmPausoBD
             {
                 throw new COMException(ex.Message);
             }
-            catch (global::System.ServiceModel.CommunicationException ex3)
+            catch (global::System.ServiceModel.CommunicationException ex)
             {
-                throw new COMException(ex3.GetType().FullName + "  " + this.Message);
+                throw new COMException(ex.GetType().FullName + "  " + this.Message);
             }
-            catch (TimeoutException ex5)
+            catch (TimeoutException ex)
             {
-                throw new COMException(ex5.GetType().FullName + "  " + this.Message);
+                throw new COMException(ex.GetType().FullName + "  " + this.Message);
             }
-            catch (Exception ex7)
+            catch (Exception ex)
             {
-                throw new COMException(ex7.GetType().FullName + "  " + ex7.Message);
+                throw new COMException(ex.GetType().FullName + "  " + ex.Message);
             }
         }
 
@@ -380,17 +380,17 @@ namespace KNmPausoBD
             {
                 throw new COMException(ex.Message);
             }
-            catch (global::System.ServiceModel.CommunicationException ex3)
+            catch (global::System.ServiceModel.CommunicationException ex)
             {
-                throw new COMException(ex3.GetType().FullName + "  " + this.Message);
+                throw new COMException(ex.GetType().FullName + "  " + this.Message);
             }
-            catch (TimeoutException ex5)
+            catch (TimeoutException ex)
             {
-                throw new COMException(ex5.GetType().FullName + "  " + this.Message);
+                throw new COMException(ex.GetType().FullName + "  " + this.Message);
             }
-            catch (Exception ex7)
+            catch (Exception ex)
             {
-                throw new COMException(ex7.GetType().FullName + "  " + ex7.Message);
+                throw new COMException(ex.GetType().FullName + "  " + ex.Message);
             }
         }
 
@@ -407,17 +407,17 @@ namespace KNmPausoBD
             {
                 throw new COMException(ex.Message);
             }
-            catch (global::System.ServiceModel.CommunicationException ex3)
+            catch (global::System.ServiceModel.CommunicationException ex)
             {
-                throw new COMException(ex3.GetType().FullName + "  " + this.Message);
+                throw new COMException(ex.GetType().FullName + "  " + this.Message);
             }
-            catch (TimeoutException ex5)
+            catch (TimeoutException ex)
             {
-                throw new COMException(ex5.GetType().FullName + "  " + this.Message);
+                throw new COMException(ex.GetType().FullName + "  " + this.Message);
             }
-            catch (Exception ex7)
+            catch (Exception ex)
             {
-                throw new COMException(ex7.GetType().FullName + "  " + ex7.Message);
+                throw new COMException(ex.GetType().FullName + "  " + ex.Message);
             }
         }
 
@@ -433,17 +433,17 @@ namespace KNmPausoBD
             {
                 throw new COMException(ex.Message);
             }
-            catch (global::System.ServiceModel.CommunicationException ex3)
+            catch (global::System.ServiceModel.CommunicationException ex)
             {
-                throw new COMException(ex3.GetType().FullName + "  " + this.Message);
+                throw new COMException(ex.GetType().FullName + "  " + this.Message);
             }
-            catch (TimeoutException ex5)
+            catch (TimeoutException ex)
             {
-                throw new COMException(ex5.GetType().FullName + "  " + this.Message);
+                throw new COMException(ex.GetType().FullName + "  " + this.Message);
             }
-            catch (Exception ex7)
+            catch (Exception ex)
             {
-                throw new COMException(ex7.GetType().FullName + "  " + ex7.Message);
+                throw new COMException(ex.GetType().FullName + "  " + ex.Message);
             }
             return result;
         }
@@ -459,17 +459,17 @@ namespace KNmPausoBD
             {
                 throw new COMException(ex.Message);
             }
-            catch (global::System.ServiceModel.CommunicationException ex3)
+            catch (global::System.ServiceModel.CommunicationException ex)
             {
-                throw new COMException(ex3.GetType().FullName + "  " + this.Message);
+                throw new COMException(ex.GetType().FullName + "  " + this.Message);
             }
-            catch (TimeoutException ex5)
+            catch (TimeoutException ex)
             {
-                throw new COMException(ex5.GetType().FullName + "  " + this.Message);
+                throw new COMException(ex.GetType().FullName + "  " + this.Message);
             }
-            catch (Exception ex7)
+            catch (Exception ex)
             {
-                throw new COMException(ex7.GetType().FullName + "  " + ex7.Message);
+                throw new COMException(ex.GetType().FullName + "  " + ex.Message);
             }
         }
 
@@ -495,14 +495,14 @@ namespace KNmPausoBD
                 result = this.com.EjecutarSQL(array3, out array4, out pStError);
                 pDataOUT = array4;
             }
-            catch (TimeoutException ex4)
+            catch (TimeoutException ex)
             {
                 this.InicializaServer();
-                throw new COMException(ex4.GetType().FullName + "  " + ex4.Message);
+                throw new COMException(ex.GetType().FullName + "  " + ex.Message);
             }
-            catch (Exception ex5)
+            catch (Exception ex)
             {
-                throw new COMException(ex5.GetType().FullName + "  " + ex5.Message);
+                throw new COMException(ex.GetType().FullName + "  " + ex.Message);
             }
             return result;
         }
