@@ -58,14 +58,14 @@ namespace KNmPausoBD
             {
                 Params = "";
             }
-            object[] array;
+            object[] arrParams;
             if (Params is object[] && !(Params is DBNull))
             {
-                array = (object[])Params;
+                arrParams = (object[])Params;
             }
             else
             {
-                array = new object[]
+                arrParams = new object[]
                 {
                     Params
                 };
@@ -73,7 +73,7 @@ namespace KNmPausoBD
             object result;
             try
             {
-                result = this.com.AS_GetRecords(ProviderName, Count, out RecsOut, Options, CommandText, ref array, ref OwnerData);
+                result = this.com.AS_GetRecords(ProviderName, Count, out RecsOut, Options, CommandText, ref arrParams, ref OwnerData);
                 Params = "";
                 return result;
             }
@@ -84,14 +84,14 @@ namespace KNmPausoBD
             catch (global::System.ServiceModel.CommunicationException)
             {
                 this.InicializaServer();
-                result = this.com.AS_GetRecords(ProviderName, Count, out RecsOut, Options, CommandText, ref array, ref OwnerData);
+                result = this.com.AS_GetRecords(ProviderName, Count, out RecsOut, Options, CommandText, ref arrParams, ref OwnerData);
                 Params = "";
                 return result;
             }
             catch (TimeoutException)
             {
                 this.InicializaServer();
-                result = this.com.AS_GetRecords(ProviderName, Count, out RecsOut, Options, CommandText, ref array, ref OwnerData);
+                result = this.com.AS_GetRecords(ProviderName, Count, out RecsOut, Options, CommandText, ref arrParams, ref OwnerData);
                 Params = "";
                 return result;
             }
@@ -103,14 +103,14 @@ namespace KNmPausoBD
 
         public object AS_DataRequest(string ProviderName, object Data)
         {
-            object[] array;
+            object[] arrData;
             if (!(Data is DBNull))
             {
-                array = (object[])Data;
+                arrData = (object[])Data;
             }
             else
             {
-                array = new object[]
+                arrData = new object[]
                 {
                     ""
                 };
@@ -118,7 +118,7 @@ namespace KNmPausoBD
             object result;
             try
             {
-                result = this.com.AS_DataRequest(ProviderName, array);
+                result = this.com.AS_DataRequest(ProviderName, arrData);
                 return result;
             }
             catch (global::System.ServiceModel.FaultException ex)
@@ -128,7 +128,7 @@ namespace KNmPausoBD
             catch (global::System.ServiceModel.CommunicationException)
             {
                 this.InicializaServer();
-                result = this.com.AS_DataRequest(ProviderName, array);
+                result = this.com.AS_DataRequest(ProviderName, arrData);
                 return result;
             }
             catch (TimeoutException ex)
@@ -267,10 +267,10 @@ namespace KNmPausoBD
             try
             {
                 this.g_data_in = p_data_in;
-                object[] array = (object[])p_data_in;
-                object[] array2;
-                result = this.com.ProgramLogin(array, out array2, out p_txtError);
-                p_data_out = array2;
+                object[] arrDataIN = (object[])p_data_in;
+                object[] arrDataOUT;
+                result = this.com.ProgramLogin(arrDataIN, out arrDataOUT, out p_txtError);
+                p_data_out = arrDataOUT;
             }
             catch (global::System.ServiceModel.FaultException ex)
             {
@@ -306,24 +306,24 @@ namespace KNmPausoBD
 
         public int Generic(object pDataIN, out object pDataOUT)
         {
-            object[] array;
+            object[] arrDataIN;
             if (pDataIN is DBNull)
             {
-                array = new object[]
+                arrDataIN = new object[]
                 {
                     ""
                 };
             }
             else
             {
-                array = (object[])pDataIN;
+                arrDataIN = (object[])pDataIN;
             }
             int result;
             try
             {
-                object[] array2;
-                result = this.com.Generic(array, out array2);
-                pDataOUT = array2;
+                object[] arrDataOUT;
+                result = this.com.Generic(arrDataIN, out arrDataOUT);
+                pDataOUT = arrDataOUT;
             }
             catch (global::System.ServiceModel.FaultException ex)
             {
@@ -398,10 +398,10 @@ namespace KNmPausoBD
         {
             try
             {
-                object[] array = (object[])pArrPrograma;
-                object[] array2;
-                this.com.BuscarPathProgramaArreglo(array, pStParams, pStTipUsua, pStCodUsua, out array2);
-                pDataOUT = array2;
+                object[] arrPrograma = (object[])pArrPrograma;
+                object[] arrDataOUT;
+                this.com.BuscarPathProgramaArreglo(arrPrograma, pStParams, pStTipUsua, pStCodUsua, out arrDataOUT);
+                pDataOUT = arrDataOUT;
             }
             catch (global::System.ServiceModel.FaultException ex)
             {
@@ -426,8 +426,8 @@ namespace KNmPausoBD
             int result;
             try
             {
-                object[] array = (object[])pDataIN;
-                result = this.com.GenerarRMT(array);
+                object[] arrDataIN = (object[])pDataIN;
+                result = this.com.GenerarRMT(arrDataIN);
             }
             catch (global::System.ServiceModel.FaultException ex)
             {
@@ -452,8 +452,8 @@ namespace KNmPausoBD
         {
             try
             {
-                object[] array = (object[])pDataIN;
-                this.com.AsignaEmpresa(array);
+                object[] arrDataIN = (object[])pDataIN;
+                this.com.AsignaEmpresa(arrDataIN);
             }
             catch (global::System.ServiceModel.FaultException ex)
             {
@@ -478,10 +478,10 @@ namespace KNmPausoBD
             int result;
             try
             {
-                object[] array = (object[])pDataIN;
-                object[] array2;
-                result = this.com.EjecutarSQL(array, out array2, out pStError);
-                pDataOUT = array2;
+                object[] arrDataIN = (object[])pDataIN;
+                object[] arrDataOUT;
+                result = this.com.EjecutarSQL(arrDataIN, out arrDataOUT, out pStError);
+                pDataOUT = arrDataOUT;
             }
             catch (global::System.ServiceModel.FaultException ex)
             {
@@ -490,10 +490,10 @@ namespace KNmPausoBD
             catch (global::System.ServiceModel.CommunicationException)
             {
                 this.InicializaServer();
-                object[] array3 = (object[])pDataIN;
-                object[] array4;
-                result = this.com.EjecutarSQL(array3, out array4, out pStError);
-                pDataOUT = array4;
+                object[] arrDataIN = (object[])pDataIN;
+                object[] arrDataOUT;
+                result = this.com.EjecutarSQL(arrDataIN, out arrDataOUT, out pStError);
+                pDataOUT = arrDataOUT;
             }
             catch (TimeoutException ex)
             {
