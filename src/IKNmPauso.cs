@@ -14,7 +14,7 @@ namespace KNmPausoBD
         /// Reconnect calls this again with the stored values, so a new channel replaces the old
         /// one.
         /// </summary>
-        void Set_Appserver(string valueA, string valueB);
+        void Set_Appserver(string host, string port);
         int ProgramLogin(object p_data_in, out object p_data_out, out string p_txtError);
         int Generic(object pDataIN, out object pDataOUT);
         DateTime BuscarFechaServidor();

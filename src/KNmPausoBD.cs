@@ -249,11 +249,11 @@ namespace KNmPausoBD
             }
         }
 
-        public void Set_Appserver(string valueA, string valueB)
+        public void Set_Appserver(string host, string port)
         {
-            this.g_valueA = valueA;
-            this.g_valueB = valueB;
-            ServiceWrapper<IKNmPausoWCF> serviceWrapper = new ServiceWrapper<IKNmPausoWCF>(valueA, valueB);
+            this.g_host = host;
+            this.g_port = port;
+            ServiceWrapper<IKNmPausoWCF> serviceWrapper = new ServiceWrapper<IKNmPausoWCF>(host, port);
             if (this.com != null)
             {
                 ((global::System.ServiceModel.IClientChannel)this.com).Abort();
@@ -297,7 +297,7 @@ namespace KNmPausoBD
 
         private void InicializaServer()
         {
-            this.Set_Appserver(this.g_valueA, this.g_valueB);
+            this.Set_Appserver(this.g_host, this.g_port);
             if (this.ProgramLogin(this.g_data_in, out this.g_data_out, out this.g_Txterror) == 1)
             {
                 throw new COMException(this.g_Txterror);
@@ -535,9 +535,9 @@ namespace KNmPausoBD
 
         private string g_Txterror;
 
-        private string g_valueA;
+        private string g_host;
 
-        private string g_valueB;
+        private string g_port;
 
         private string Message = "El tiempo de inactividad ha sido superado, por favor ingrese nuevamente";
     }
